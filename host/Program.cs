@@ -1,7 +1,5 @@
 // Stands in for the editor's scenes and the player: builds each scene's objects in code, wires them
 // as the scenes would, and plays the game on typed commands, printing the screen as text.
-using System;
-using System.Linq;
 using UnityEngine;
 using UnityEngine.SceneManagement;
 using UnityEngine.UI;
@@ -34,8 +32,8 @@ public class Program
             ["MainMenu"] = () =>
             {
                 var menu = Make("MainMenu").AddComponent<MainMenuManager>();
-                MakeButton("Start", menu.StartGame).SetActive(true);
-                MakeButton("Quit", menu.QuitGame).SetActive(true);
+                MakeButton("Start", menu.StartGame, true);
+                MakeButton("Quit", menu.QuitGame, true);
             },
             ["CutScene1"] = () =>
             {
@@ -44,7 +42,7 @@ public class Program
                 dialog.dialogs = new[] { "Long ago...", "...it began." };
                 dialog.continueButton = MakeButton("Continue", dialog.NextDialog);
             },
-            ["Level1"] = Level1,
+            ["Level1"] = () => Level1(),
             ["Level1CutScene"] = () =>
             {
                 var dialog = Make("Dialog").AddComponent<DialogLevel1>();
@@ -60,22 +58,15 @@ public class Program
                 marker.AddComponent<RectTransform>();
                 Make("Progress").AddComponent<Progress>().hugeusProgress = marker.AddComponent<Image>();
             },
-            ["Level1AfterCutsceneYes"] = () =>
-            {
-                Level1();
-                Make("Yesscene").AddComponent<Yesscene>();
-            },
-            ["Level1AfterCutsceneNo"] = () =>
-            {
-                Level1();
-                Make("Noscene").AddComponent<Noscene>();
-            },
+            ["Level1AfterCutsceneYes"] = () => Level1().AddComponent<Yesscene>(),
+            ["Level1AfterCutsceneNo"] = () => Level1().AddComponent<Noscene>(),
         };
         SceneManager.LoadScene("MainMenu");
         Engine.Frame();
     }
 
-    static void Level1()
+    // Returns the camera, which holds a scene's own script.
+    static GameObject Level1()
     {
         Make("Ground").tag = "Ground";
         var player = Make("player");
@@ -107,6 +98,7 @@ public class Program
         {
             trigger.AddComponent<Collider2D>().isTrigger = true;
         }
+        return camera;
     }
 
     static GameObject Make(string name, float x = 0, float y = 0, float z = 0, bool active = true)
@@ -117,9 +109,9 @@ public class Program
         return gameObject;
     }
 
-    static GameObject MakeButton(string name, Action onClick)
+    static GameObject MakeButton(string name, Action onClick, bool active = false)
     {
-        var button = Make(name, active: false);
+        var button = Make(name, active: active);
         button.AddComponent<Button>().onClick = onClick;
         return button;
     }
@@ -140,19 +132,13 @@ public class Program
             case "click":
                 target?.SendMessage("OnMouseDown");
                 break;
-            // Stands in for the physics engine's contact between the player and the target.
+            // The physics engine's contact between the player and the target.
             case "touch" when target != null && GameObject.Find("player") is GameObject player:
                 var collider = target.GetComponent<Collider2D>();
-                if (collider != null && collider.isTrigger)
-                {
-                    player.SendMessage("OnTriggerEnter2D", collider);
-                    target.SendMessage("OnTriggerEnter2D", player.GetComponent<Collider2D>());
-                }
-                else
-                {
-                    player.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = target });
-                    target.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = player });
-                }
+                var trigger = collider != null && collider.isTrigger;
+                var message = trigger ? "OnTriggerEnter2D" : "OnCollisionEnter2D";
+                player.SendMessage(message, trigger ? collider : new Collision2D(target));
+                target.SendMessage(message, trigger ? player.GetComponent<Collider2D>() : new Collision2D(player));
                 break;
             case "wait":
                 int.TryParse(words[^1], out frames);

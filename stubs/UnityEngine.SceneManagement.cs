@@ -1,8 +1,4 @@
-// Stand-in for the Unity engine's scene loading; the host registers a builder for each scene.
-using System;
-using System.Collections.Generic;
-using System.Linq;
-
+// Stand-in for Unity's scene loading: the host registers each scene's builder.
 namespace UnityEngine.SceneManagement;
 
 public enum LoadSceneMode { Single, Additive }
@@ -18,9 +14,7 @@ public static class SceneManager
     // Loads happen at the end of the frame; Single first unloads every loaded scene.
     internal static void LoadPending()
     {
-        var due = pending.ToList();
-        pending.Clear();
-        foreach (var (sceneName, mode) in due)
+        foreach (var (sceneName, mode) in pending)
         {
             if (mode == LoadSceneMode.Single)
             {
@@ -30,5 +24,6 @@ public static class SceneManager
             loadedScenes.Add(sceneName);
             builders[sceneName]();
         }
+        pending.Clear();
     }
 }

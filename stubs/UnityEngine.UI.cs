@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine's UI types that src/ uses.
+// Stand-in for Unity's UI types.
 namespace UnityEngine.UI;
 
 public class Text : Component

@@ -1,9 +1,5 @@
-// A plain stand-in for the part of the Unity engine's API that src/ calls, not the engine itself:
-// no renderer and no physics solver. Engine.Frame is one frame of the game loop, which the host drives.
-using System;
+// A plain stand-in for the part of the Unity engine's API that src/ calls; Engine.Frame runs one frame.
 using System.Collections;
-using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using UnityEngine.SceneManagement;
 
@@ -11,16 +7,10 @@ namespace UnityEngine;
 
 public enum KeyCode { Space, Escape }
 
-public struct Vector2
-{
-    public float x, y;
-    public Vector2(float x, float y) => (this.x, this.y) = (x, y);
-}
+public record struct Vector2(float x, float y);
 
-public struct Vector3
+public record struct Vector3(float x, float y, float z)
 {
-    public float x, y, z;
-    public Vector3(float x, float y, float z) => (this.x, this.y, this.z) = (x, y, z);
     public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
     public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
     public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
@@ -50,7 +40,6 @@ public class Object
         {
             GameObject.all.Remove(gameObject);
             gameObject.components.ForEach(c => c.destroyed = true);
-            gameObject.transform.children.ForEach(t => Destroy(t.gameObject));
         }
     }
 }
@@ -101,7 +90,6 @@ public class Component : Object
 public class Transform : Component
 {
     Vector3 worldPosition;
-    Transform parentTransform;
     internal List<Transform> children = new();
     public Vector3 up => new Vector3(0, 1, 0);
 
@@ -118,12 +106,7 @@ public class Transform : Component
 
     public Transform parent
     {
-        set
-        {
-            parentTransform?.children.Remove(this);
-            parentTransform = value;
-            value?.children.Add(this);
-        }
+        set => value.children.Add(this);
     }
 }
 
@@ -155,16 +138,13 @@ public class Collider2D : Component
     public bool isTrigger;
 }
 
-public class Collision2D
-{
-    public GameObject gameObject;
-}
+public record Collision2D(GameObject gameObject);
 
 public class Rigidbody2D : Component
 {
     public Vector2 velocity;
 
-    // One physics step of 0.02 s on a mass of 1; there is no gravity.
+    // One physics step of 0.02 s on a mass of 1.
     public void AddForce(Vector2 force) => velocity = new Vector2(velocity.x + force.x * 0.02f, velocity.y + force.y * 0.02f);
 }
 
@@ -181,11 +161,7 @@ public class MonoBehaviour : Component
     }
 }
 
-public class WaitForSeconds
-{
-    public float seconds;
-    public WaitForSeconds(float seconds) => this.seconds = seconds;
-}
+public record WaitForSeconds(float seconds);
 
 public static class Input
 {
@@ -233,9 +209,8 @@ public static class Engine
             behaviour.Call("Update");
         }
         // A destroyed owner ends its coroutines.
-        coroutines.RemoveAll(c => c.owner == null);
-        var due = coroutines.Where(c => c.until <= Time.time).ToList();
-        coroutines.RemoveAll(due.Contains);
+        var due = coroutines.FindAll(c => c.until <= Time.time && c.owner != null);
+        coroutines.RemoveAll(c => c.owner == null || due.Contains(c));
         due.ForEach(c => Resume(c.owner, c.routine));
         SceneManager.LoadPending();
         StartNew();

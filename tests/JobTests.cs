@@ -14,7 +14,6 @@ public class JobTests
     {
         Time.timeScale = 1;
         Input.axes.Clear();
-        Input.keysDown.Clear();
         Application.quitting = false;
         Console.SetOut(output);
     }
