@@ -40,6 +40,7 @@ public class Object
         {
             GameObject.all.Remove(gameObject);
             gameObject.components.ForEach(c => c.destroyed = true);
+            gameObject.transform.children.ForEach(t => Destroy(t.gameObject));
         }
     }
 }
