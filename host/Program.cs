@@ -54,9 +54,9 @@ public class Program
             },
             ["Progress"] = () =>
             {
-                var marker = Make("ProgressMarker");
-                marker.AddComponent<RectTransform>();
-                Make("Progress").AddComponent<Progress>().hugeusProgress = marker.AddComponent<Image>();
+                var progress = Make("Progress");
+                progress.AddComponent<RectTransform>();
+                progress.AddComponent<Progress>().hugeusProgress = progress.AddComponent<Image>();
             },
             ["Level1AfterCutsceneYes"] = () => Level1().AddComponent<Yesscene>(),
             ["Level1AfterCutsceneNo"] = () => Level1().AddComponent<Noscene>(),

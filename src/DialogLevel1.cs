@@ -66,6 +66,7 @@ public class DialogLevel1 : MonoBehaviour {
     {
         // Sets the score outright rather than subtracting; the yes path leaves it unchanged.
         Progress.instance.score = -20;
+        DontDestroyOnLoad(Progress.instance.gameObject);
         SceneManager.LoadScene("Level1AfterCutsceneNo");
 
     }

@@ -18,7 +18,7 @@ public static class SceneManager
         {
             if (mode == LoadSceneMode.Single)
             {
-                GameObject.all.ToList().ForEach(Object.Destroy);
+                GameObject.all.Where(g => !g.kept).ToList().ForEach(Object.Destroy);
                 loadedScenes.Clear();
             }
             loadedScenes.Add(sceneName);

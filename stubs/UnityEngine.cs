@@ -11,19 +11,21 @@ public record struct Vector2(float x, float y);
 
 public record struct Vector3(float x, float y, float z)
 {
-    public static Vector3 operator *(Vector3 a, float d) => new Vector3(a.x * d, a.y * d, a.z * d);
-    public static Vector3 operator +(Vector3 a, Vector3 b) => new Vector3(a.x + b.x, a.y + b.y, a.z + b.z);
-    public static implicit operator Vector2(Vector3 v) => new Vector2(v.x, v.y);
+    public static Vector3 operator *(Vector3 a, float d) => new(a.x * d, a.y * d, a.z * d);
+    public static Vector3 operator +(Vector3 a, Vector3 b) => new(a.x + b.x, a.y + b.y, a.z + b.z);
+    public static implicit operator Vector2(Vector3 v) => new(v.x, v.y);
 }
 
 public class Object
 {
     public string name;
-    internal bool destroyed;
+    internal bool destroyed, kept;
 
     // As in Unity, a destroyed object compares equal to null.
     public static bool operator ==(Object a, Object b) => a is null || a.destroyed ? b is null || b.destroyed : ReferenceEquals(a, b);
     public static bool operator !=(Object a, Object b) => !(a == b);
+
+    public static void DontDestroyOnLoad(Object target) => target.kept = true;
 
     public static void Destroy(Object obj)
     {

@@ -139,11 +139,10 @@ public class JobTests
         Assert.Equal(new[] { "Level1CutScene", "Progress" }, SceneManager.loadedScenes);
         Assert.Null(GameObject.Find("Yes"));
         Play("wait 40", "click Continue");
-        var progress = Progress.instance;
         Play("click " + choice, "wait 2");
         Assert.Equal("Level1AfterCutscene" + choice, Scene);
         Assert.Same(Find<Progress>("Progress"), Progress.instance);
-        return (Progress.instance.hugeusProgress.GetComponent<RectTransform>().anchoredPosition, progress.score);
+        return (Progress.instance.hugeusProgress.GetComponent<RectTransform>().anchoredPosition, Progress.instance.score);
     }
 
     [Fact]
